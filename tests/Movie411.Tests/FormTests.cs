@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Net;
 using System.Threading;
 using System.Windows.Forms;
@@ -7,7 +8,7 @@ using Xunit;
 
 namespace Movie411.Tests
 {
-    public class FormTests
+    public class FormTests : IClassFixture<SitesFixture>
     {
         // Opens the real Form1 on an STA thread, runs its Load, and hands it to the test
         private static void WithForm(Action<Form1> test)
@@ -64,6 +65,64 @@ namespace Movie411.Tests
                 Assert.Null(pbCover.Image);
                 Assert.NotNull(((PictureBox)form.Controls["pbAbout"]).Image);
                 Assert.Equal(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), form.Controls["txtFilePath"].Text);
+            });
+        }
+
+        private static string Status(Form1 form)
+        {
+            return ((StatusStrip)form.Controls["statusStrip1"]).Items["toolStripStatusLabel1"].Text;
+        }
+
+        // Picks the online database, types the title and clicks Search; returns the listed results
+        private static Form1.Item[] Search(Form1 form, int website, string title)
+        {
+            ((ComboBox)form.Controls["ddWebsite"]).SelectedIndex = website;
+            form.Controls["txtMovieTitle"].Text = title;
+            ((Button)form.Controls["btnSearch"]).PerformClick();
+            ListBox lstResults = (ListBox)form.Controls["lstResults"];
+            Form1.Item[] items = new Form1.Item[lstResults.Items.Count];
+            lstResults.Items.CopyTo(items, 0);
+            return items;
+        }
+
+        [Fact]
+        public void SearchDvdEmpire_ListsMatchingTitles()
+        {
+            WithForm(form =>
+            {
+                Form1.Item[] items = Search(form, 0, "matrix");
+                Assert.Equal(new[] { "The Matrix", "The Matrix Reloaded" }, items.Select(item => item.strText));
+                Assert.Equal(new[] { "103981", "213530" }, items.Select(item => item.strValue));
+                Assert.Equal("Search results completed.", Status(form));
+            });
+        }
+
+        [Fact]
+        public void SearchImdb_ListsSeveralMatchesOrTheOneTitlePage()
+        {
+            WithForm(form =>
+            {
+                Form1.Item[] items = Search(form, 1, "matrix");
+                Assert.False(form.Controls["chkBackCover"].Enabled);
+                Assert.Equal(new[] { "The Matrix", "The Matrix Reloaded" }, items.Select(item => item.strText));
+                Assert.Equal("tt0133093|http://ia.imdb.com/media/imdb/posters/tt0133093m.jpg", items[0].strValue);
+                Assert.Equal("Search results completed.", Status(form));
+
+                items = Search(form, 1, "casablanca");
+                Assert.Equal("Casablanca", Assert.Single(items).strText);
+                Assert.Equal("tt0034583|http://ia.imdb.com/media/imdb/posters/tt0034583m.jpg", items[0].strValue);
+            });
+        }
+
+        [Fact]
+        public void Search_NothingMatches_SaysNoItemsFound()
+        {
+            WithForm(form =>
+            {
+                Assert.Empty(Search(form, 0, "zorro"));
+                Assert.Equal("No items found.", Status(form));
+                Assert.Empty(Search(form, 1, "zorro"));
+                Assert.Equal("No items found.", Status(form));
             });
         }
     }
