@@ -7,6 +7,7 @@
 import html
 import json
 import os
+import re
 import sys
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import parse_qs, unquote, urlsplit
@@ -43,6 +44,24 @@ def dvdempire_search(query):
     return page("DVD Empire - Search", "<table>\n%s\n</table>\n<p>Customer Service Phone #: 1-888-383-1880</p>" % "\n".join(rows))
 
 
+def dvdempire_item(m):
+    bullets = lambda names: " ".join("&#149; <a href='/Exec/v4_search_pre.asp'>%s</a>" % html.escape(n) for n in names)
+    body = ("<b>Synopsis</b><br>\n%s<br><br>\n"
+            "<b>Cast & Crew</b><br>\n"
+            "Actors: %s<br>\n"
+            "Directors: %s<br><br>\n"
+            "<b>Product Information</b><br>\n"
+            "Studio: <a href='/Exec/v4_search_pre.asp'>%s</a><br>\n"
+            "Release Date: %s<br>\n"
+            "Length: %d minutes<br>\n"
+            "Rating: %s<br>\n"
+            "Genre: %s<br><br>\n"
+            "<b>Reviews</b>\n"
+            % (html.escape(m["synopsis"]), bullets(a for a, c in m["cast"]), bullets(m["directors"]), html.escape(m["studio"]),
+               m["release"], m["length"], m["rating"], ", ".join(m["genres"])))
+    return page("DVD Empire - %s" % m["title"], body)
+
+
 def poster(m, size):
     return "http://ia.imdb.com/media/imdb/posters/%s%s.jpg" % (m["imdb"], size)
 
@@ -77,7 +96,7 @@ def imdb_title(m):
              "<h5>Release Date: </h5>\n%d (%s)\n"
              "<h5>Genre:</h5>\n%s\n"
              "<h5>Plot Outline:</h5>\n%s\n"
-             "<h3>Cast</h3>\n<table class=\"cast\">\n%s\n</table>\n"
+             "<div class=\"headerinfo\"> <h3>Cast</h3> <small>(Cast overview, first billed only)</small>  </div>\n<table class=\"cast\">\n%s\n</table>\n"
              "<h3>Additional Details</h3>\n"
              "<h5>MPAA: </h5>\nRated %s\n"
              "<h5>Runtime:</h5>\n%d min\n"
@@ -89,6 +108,12 @@ def imdb_title(m):
     return page("%s (%d)" % (m["title"], m["year"]), body)
 
 
+def image(name):
+    # The art: a blank placeholder image file beside this script
+    with open(os.path.join(HERE, name), "rb") as f:
+        return f.read()
+
+
 class Handler(BaseHTTPRequestHandler):
     def do_GET(self):
         url = urlsplit(self.path)
@@ -96,6 +121,7 @@ class Handler(BaseHTTPRequestHandler):
         query = {k: v[0] for k, v in parse_qs(url.query).items()}
         path = unquote(url.path)
         body, kind = None, "text/html"
+        name = path.rsplit("/", 1)[-1]
         if host == "www.dvdempire.com" and path == "/Exec/v5_search_item.asp":
             body = dvdempire_search(query.get("string", ""))
         elif host == "www.imdb.com" and path == "/find":
@@ -103,7 +129,19 @@ class Handler(BaseHTTPRequestHandler):
         elif host == "www.imdb.com" and path.startswith("/title/"):
             m = by_key("imdb", path[7:].strip("/"))
             body = m and imdb_title(m)
-        if body is None:
+        elif host == "www.dvdempire.com" and path == "/Exec/v4_item.asp":
+            m = by_key("dvdempire", query.get("item_id"))
+            body = m and dvdempire_item(m)
+        elif path in ("/res/pm/nophoto_135.gif", "/media/imdb/01/I/37/58/83/10.gif"):
+            body, kind = image("nophoto.gif"), "image/gif"
+        elif host == "images.dvdempire.com" and path.startswith("/gen/movies/"):
+            art = re.fullmatch(r"(\d+)(h|bh)?\.jpg", name)
+            m = art and by_key("dvdempire", art.group(1))
+            body, kind = m and m["art"] and image("cover.jpg"), "image/jpeg"
+        elif host == "ia.imdb.com" and path.startswith("/media/imdb/posters/"):
+            m = by_key("imdb", name[:-5]) if name[-5:] in ("t.jpg", "m.jpg") else None
+            body, kind = m and m["art"] and image("cover.jpg"), "image/jpeg"
+        if not body:
             self.send_error(404)
             return
         data = body.encode("utf-8") if isinstance(body, str) else body

@@ -1,6 +1,9 @@
 using System;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Movie411;
@@ -85,6 +88,39 @@ namespace Movie411.Tests
             return items;
         }
 
+        // Raises a control's Click as a mouse click does (a PictureBox has no PerformClick)
+        private static void Click(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        // Searches, picks the first result and returns the small cover's image format
+        private static ImageFormat PickFirst(Form1 form, int website, string title)
+        {
+            Search(form, website, title);
+            ((ListBox)form.Controls["lstResults"]).SelectedIndex = 0;
+            PictureBox pbCover = (PictureBox)form.Controls["pbCover"];
+            Assert.True(pbCover.Visible);
+            return pbCover.Image.RawFormat;
+        }
+
+        private static string NewFolder()
+        {
+            string strPath = Path.Combine(Path.GetTempPath(), "Movie411." + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(strPath);
+            return strPath;
+        }
+
+        // Fills the save location, picks the first result and clicks Save; returns the saved files
+        private static string[] Save(Form1 form, int website, string title)
+        {
+            string strPath = NewFolder();
+            PickFirst(form, website, title);
+            form.Controls["txtFilePath"].Text = strPath;
+            ((Button)form.Controls["btnSave"]).PerformClick();
+            return Directory.GetFiles(strPath).Select(Path.GetFileName).OrderBy(name => name).ToArray();
+        }
+
         [Fact]
         public void SearchDvdEmpire_ListsMatchingTitles()
         {
@@ -123,6 +159,123 @@ namespace Movie411.Tests
                 Assert.Equal("No items found.", Status(form));
                 Assert.Empty(Search(form, 1, "zorro"));
                 Assert.Equal("No items found.", Status(form));
+            });
+        }
+
+        [Fact]
+        public void Cover_ShowsFallbackEnlargesAndCloses()
+        {
+            WithForm(form =>
+            {
+                Assert.Equal(ImageFormat.Gif, PickFirst(form, 0, "metropolis"));
+                Assert.Equal(ImageFormat.Jpeg, PickFirst(form, 0, "matrix"));
+
+                PictureBox pbCoverLarge = (PictureBox)form.Controls["pbCoverLarge"];
+                string[] others = { "ddWebsite", "txtMovieTitle", "btnSearch", "lstResults", "txtFilePath", "btnBrowse", "chkMovieDetails", "chkFrontCover", "chkBackCover", "btnSave" };
+                Click(form.Controls["pbCover"]);
+                Assert.True(pbCoverLarge.Visible);
+                Assert.Equal(ImageFormat.Jpeg, pbCoverLarge.Image.RawFormat);
+                Assert.All(others, name => Assert.False(form.Controls[name].Enabled, name));
+
+                Click(pbCoverLarge);
+                Assert.False(pbCoverLarge.Visible);
+                Assert.All(others, name => Assert.True(form.Controls[name].Enabled, name));
+            });
+        }
+
+        [Fact]
+        public void CoverImdb_ShowsPosterOrFallbackAndKeepsBackCoverOff()
+        {
+            WithForm(form =>
+            {
+                Assert.Equal(ImageFormat.Jpeg, PickFirst(form, 1, "matrix"));
+                Assert.Equal(ImageFormat.Gif, PickFirst(form, 1, "metropolis"));
+
+                Click(form.Controls["pbCover"]);
+                Assert.Equal(ImageFormat.Gif, ((PictureBox)form.Controls["pbCoverLarge"]).Image.RawFormat);
+                Click(form.Controls["pbCoverLarge"]);
+                Assert.True(form.Controls["btnSave"].Enabled);
+                Assert.False(form.Controls["chkBackCover"].Enabled);
+            });
+        }
+
+        [Fact]
+        public void Browse_PutsTheChosenFolderInSaveLocation()
+        {
+            WithForm(form =>
+            {
+                string strPath = NewFolder();
+                FolderBrowserDialog dialog = (FolderBrowserDialog)typeof(Form1).GetField("folderBrowserDialog1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                dialog.SelectedPath = strPath;
+
+                // Answers the dialog with OK once it is open
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+                timer.Tick += (sender, e) =>
+                {
+                    Form open = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f.Visible);
+                    Button ok = open == null ? null : open.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "OK");
+                    if (ok != null)
+                    {
+                        timer.Stop();
+                        ok.PerformClick();
+                    }
+                };
+                timer.Start();
+                ((Button)form.Controls["btnBrowse"]).PerformClick();
+                timer.Dispose();
+
+                Assert.Equal(strPath, form.Controls["txtFilePath"].Text);
+            });
+        }
+
+        [Fact]
+        public void SaveDvdEmpire_WritesDetailsAndBothCovers()
+        {
+            WithForm(form =>
+            {
+                Assert.Equal(new[] { "Back.jpg", "Front.jpg", "Info.txt" }, Save(form, 0, "matrix"));
+                Assert.Equal("Movie information file(s) saved successfully!", Status(form));
+
+                string strPath = form.Controls["txtFilePath"].Text;
+                string strInfo = File.ReadAllText(Path.Combine(strPath, "Info.txt"));
+                Assert.StartsWith("The Matrix" + Environment.NewLine, strInfo);
+                Assert.Contains("A computer hacker learns", strInfo);
+                Assert.Contains(" - Keanu Reeves", strInfo);
+                Assert.Contains("Length: 136 minutes", strInfo);
+                Assert.DoesNotContain("<", strInfo);
+                Assert.Equal(ImageFormat.Jpeg, System.Drawing.Image.FromFile(Path.Combine(strPath, "Back.jpg")).RawFormat);
+            });
+        }
+
+        [Fact]
+        public void SaveImdb_WritesDetailsAndFrontCover()
+        {
+            WithForm(form =>
+            {
+                Assert.Equal(new[] { "Front.jpg", "Info.txt" }, Save(form, 1, "casablanca"));
+                Assert.False(form.Controls["chkBackCover"].Enabled);
+                Assert.Equal("Movie information file(s) saved successfully!", Status(form));
+
+                string strPath = form.Controls["txtFilePath"].Text;
+                string strInfo = File.ReadAllText(Path.Combine(strPath, "Info.txt"));
+                Assert.StartsWith("Casablanca" + Environment.NewLine, strInfo);
+                Assert.Contains("Director: Michael Curtiz", strInfo);
+                Assert.Contains("Humphrey Bogart ... Rick Blaine", strInfo);
+                Assert.Contains("Runtime: 102 min", strInfo);
+                Assert.Equal(ImageFormat.Jpeg, System.Drawing.Image.FromFile(Path.Combine(strPath, "Front.jpg")).RawFormat);
+            });
+        }
+
+        [Fact]
+        public void Save_NothingChecked_AsksForASaveOption()
+        {
+            WithForm(form =>
+            {
+                ((CheckBox)form.Controls["chkMovieDetails"]).Checked = false;
+                ((CheckBox)form.Controls["chkFrontCover"]).Checked = false;
+                ((CheckBox)form.Controls["chkBackCover"]).Checked = false;
+                Assert.Empty(Save(form, 0, "matrix"));
+                Assert.Equal("Please select a save option...", Status(form));
             });
         }
     }

@@ -629,7 +629,7 @@ namespace Movie411
             btnBrowse.Enabled = true;
             chkMovieDetails.Enabled = true;
             chkFrontCover.Enabled = true;
-            chkBackCover.Enabled = true;
+            chkBackCover.Enabled = (ddWebsite.SelectedIndex == 0);
             btnSave.Enabled = true;
         }
 
