@@ -39,9 +39,11 @@ def dvdempire_search(query):
                     "<td><a href='%s'><img src='http://images.dvdempire.com/gen/movies/%s.jpg' border='0'></a></td>"
                     "<td><b><a href='%s'>%s</a> </b><span class='fontsmall2'>(%d)</span></td></tr>"
                     % (n, link, m["dvdempire"], link.replace("&", "&amp;"), html.escape(m["title"]), m["year"]))
-    if not rows:
-        return page("DVD Empire - Search", "<p>Your search for %s returned no results.</p>\n<p>Customer Service Phone #: 1-888-383-1880</p>" % html.escape(query))
-    return page("DVD Empire - Search", "<table>\n%s\n</table>\n<p>Customer Service Phone #: 1-888-383-1880</p>" % "\n".join(rows))
+    if rows:
+        results = "<table>\n%s\n</table>" % "\n".join(rows)
+    else:
+        results = "<p>Your search for %s returned no results.</p>" % html.escape(query)
+    return page("DVD Empire - Search", results + "\n<p>Customer Service Phone #: 1-888-383-1880</p>")
 
 
 def dvdempire_item(m):
