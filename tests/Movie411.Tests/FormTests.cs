@@ -130,6 +130,21 @@ namespace Movie411.Tests
                 Assert.Equal(new[] { "The Matrix", "The Matrix Reloaded" }, items.Select(item => item.strText));
                 Assert.Equal(new[] { "103981", "213530" }, items.Select(item => item.strValue));
                 Assert.Equal("Search results completed.", Status(form));
+
+                // A network error ends the search with a message and gives the search controls back
+                IWebProxy proxy = WebRequest.DefaultWebProxy;
+                WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:1");
+                try
+                {
+                    Search(form, 0, "matrix");
+                }
+                finally
+                {
+                    WebRequest.DefaultWebProxy = proxy;
+                }
+                Assert.Equal("Search could not be completed.", Status(form));
+                Assert.True(form.Controls["txtMovieTitle"].Enabled);
+                Assert.True(form.Controls["btnSearch"].Enabled);
             });
         }
 

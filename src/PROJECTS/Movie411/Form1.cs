@@ -44,158 +44,165 @@ namespace Movie411
             WebClient downloader = new WebClient();
             downloader.Headers.Add("user-agent", "Mozilla/4.0 (compatible; MSIE 7.0; Windows NT 5.1; .NET CLR 1.1.4322; .NET CLR 2.0.50727; .NET CLR 3.0.04506.30)");
             
-            switch (ddWebsite.SelectedIndex)
+            try
             {
-                case 0:
+                switch (ddWebsite.SelectedIndex)
+                {
+                    case 0:
 
-                    strFileURL = "http://www.dvdempire.com/Exec/v5_search_item.asp?string=%22" + txtMovieTitle.Text + "%22";
-                    strHTML = downloader.DownloadString(strFileURL);
+                        strFileURL = "http://www.dvdempire.com/Exec/v5_search_item.asp?string=%22" + txtMovieTitle.Text + "%22";
+                        strHTML = downloader.DownloadString(strFileURL);
 
-                    if (strHTML.IndexOf("&nbsp;1.") > 0)
-                    {                        
-                        strHTML = strHTML.Substring(strHTML.IndexOf("<tr><td valign='top' align='right'>&nbsp;"));
-                        strHTML = strHTML.Substring(0, strHTML.IndexOf("Phone #:"));
+                        if (strHTML.IndexOf("&nbsp;1.") > 0)
+                        {                        
+                            strHTML = strHTML.Substring(strHTML.IndexOf("<tr><td valign='top' align='right'>&nbsp;"));
+                            strHTML = strHTML.Substring(0, strHTML.IndexOf("Phone #:"));
 
-                        strItemID = "<tr><td valign='top' align='right'>&nbsp;";
-                        sArrayItems = SplitByString(strHTML, strItemID);
-                        for (int i = 1; i < sArrayItems.Length; i++)
-                        {                           
-                            strItemID = sArrayItems.GetValue(i).ToString();                          
-                            strValue = strItemID.Substring(strItemID.IndexOf("item_id="));
-                            strValue = strValue.Substring(0, strValue.IndexOf("'><img "));
-                            string strItemValue = strValue.Substring(8, strValue.IndexOf("&searchID=") - 8);
-                            strText = strItemID.Substring(strItemID.IndexOf((strValue.Replace("&", "&amp;") + "'>")));
-                            strText = strText.Substring(strValue.Length + 6);
-                            if (strText.IndexOf("</a> </b><span class='fontsmall2'>") > 0)
-                            {
-                                strText = strText.Substring(0, strText.IndexOf("</a> </b><span class='fontsmall2'>"));
-                            }
-                            else if (strText.IndexOf("</a> </b> <br><span class='fontsmall'>") > 0)
-                            {
-                                strText = strText.Substring(0, strText.IndexOf("</a> </b> <br><span class='fontsmall'>"));
-                            }
-                            else if (strText.IndexOf("</a> </b> <img src='") > 0)
-                            {
-                                strText = strText.Substring(0, strText.IndexOf("</a> </b> <img src='"));
-                            }
-                            else
-                            {
-                                strText = "(Title Not Found)";
-                            }
-                            
-                            Item item = new Item();
-                            item.strText = strText;
-                            item.strValue = strItemValue;
-                            lstResults.Items.Add(item);
-                        }
-                        toolStripStatusLabel1.Text = "Search results completed.";
-                    }
-                    else
-                    {
-                        toolStripStatusLabel1.Text = "No items found.";
-                    }
-
-                    break;
-
-                case 1:
-
-                    strFileURL = "http://www.imdb.com/find?s=tt&q=%22" + txtMovieTitle.Text + "%22";
-                    strHTML = downloader.DownloadString(strFileURL);
-
-                    if (strHTML.IndexOf("No Matches.") <= 0)
-                    {
-                        string strCoverURL = "";
-                        if (strHTML.IndexOf("<p><b>Titles") > 0)
-                        {
-                            strHTML = strHTML.Substring(strHTML.IndexOf("<p><b>Titles"));
-                            strHTML = strHTML.Substring(0, strHTML.IndexOf("<b>Suggestions For Improving Your Results</b>"));
-
-                            strItemID = "<a href=\"/title/";
+                            strItemID = "<tr><td valign='top' align='right'>&nbsp;";
                             sArrayItems = SplitByString(strHTML, strItemID);
                             for (int i = 1; i < sArrayItems.Length; i++)
-                            {
-                                strItemID = sArrayItems.GetValue(i).ToString();
-                                
-                                if (strItemID.IndexOf("new Image()") > 0)
+                            {                           
+                                strItemID = sArrayItems.GetValue(i).ToString();                          
+                                strValue = strItemID.Substring(strItemID.IndexOf("item_id="));
+                                strValue = strValue.Substring(0, strValue.IndexOf("'><img "));
+                                string strItemValue = strValue.Substring(8, strValue.IndexOf("&searchID=") - 8);
+                                strText = strItemID.Substring(strItemID.IndexOf((strValue.Replace("&", "&amp;") + "'>")));
+                                strText = strText.Substring(strValue.Length + 6);
+                                if (strText.IndexOf("</a> </b><span class='fontsmall2'>") > 0)
                                 {
-                                    strCoverURL = strItemID.Substring(strItemID.IndexOf("<img src=\"") + 10);
-                                    strCoverURL = strCoverURL.Substring(0, strCoverURL.IndexOf("\" width=\"23\""));
-                                    strCoverURL = strCoverURL.Replace("t.jpg", "m.jpg");
+                                    strText = strText.Substring(0, strText.IndexOf("</a> </b><span class='fontsmall2'>"));
+                                }
+                                else if (strText.IndexOf("</a> </b> <br><span class='fontsmall'>") > 0)
+                                {
+                                    strText = strText.Substring(0, strText.IndexOf("</a> </b> <br><span class='fontsmall'>"));
+                                }
+                                else if (strText.IndexOf("</a> </b> <img src='") > 0)
+                                {
+                                    strText = strText.Substring(0, strText.IndexOf("</a> </b> <img src='"));
                                 }
                                 else
                                 {
-                                    strValue = strItemID.Substring(0, strItemID.IndexOf("/\""));
-
-                                    if (strCoverURL != "")
-                                    {
-                                        strValue = strValue + "|" + strCoverURL;
-                                        strCoverURL = "";
-                                    }
-
-                                    try
-                                    {
-                                        strText = strItemID.Substring(strItemID.IndexOf("/\">") + 3);
-                                        strText = strText.Substring(0, strText.IndexOf("</a>"));
-                                        strText = strText.Replace("&#34;", "\"");
-                                    }
-                                    catch
-                                    {
-                                        strText = "(Title Not Found)";
-                                    }
-                                   
-                                    Item item = new Item();
-                                    item.strText = strText;
-                                    item.strValue = strValue;
-                                    lstResults.Items.Add(item);
+                                    strText = "(Title Not Found)";
                                 }
+                            
+                                Item item = new Item();
+                                item.strText = strText;
+                                item.strValue = strItemValue;
+                                lstResults.Items.Add(item);
                             }
+                            toolStripStatusLabel1.Text = "Search results completed.";
                         }
                         else
                         {
-                            strValue = strHTML.Substring(strHTML.IndexOf("<a href=\"/mymovies/list?pending&amp;add=") + 40);
-                            strValue = strValue.Substring(0, strValue.IndexOf("\" onClick=\""));
-                            strValue = "tt" + strValue;
+                            toolStripStatusLabel1.Text = "No items found.";
+                        }
 
-                            if (strHTML.IndexOf("<a name=\"poster\"") > 0)
-                            {
-                                strCoverURL = strHTML.Substring(strHTML.IndexOf("<a name=\"poster\""));
-                                strCoverURL = strCoverURL.Substring(strCoverURL.IndexOf("src=\"") + 5);
-                                strCoverURL = strCoverURL.Substring(0, strCoverURL.IndexOf("m.jpg\"") + 5);
-                                strValue = strValue + "|" + strCoverURL;
-                            }
+                        break;
 
+                    case 1:
 
-                            strText = strHTML.Substring(strHTML.IndexOf("<title>") + 7);
-                            if (strText.IndexOf(" (1") > 0)
+                        strFileURL = "http://www.imdb.com/find?s=tt&q=%22" + txtMovieTitle.Text + "%22";
+                        strHTML = downloader.DownloadString(strFileURL);
+
+                        if (strHTML.IndexOf("No Matches.") <= 0)
+                        {
+                            string strCoverURL = "";
+                            if (strHTML.IndexOf("<p><b>Titles") > 0)
                             {
-                                strText = strText.Substring(0, strText.IndexOf(" (1"));                               
-                            }
-                            else if (strText.IndexOf(" (2") > 0) 
-                            {
-                                strText = strText.Substring(0, strText.IndexOf(" (2"));
+                                strHTML = strHTML.Substring(strHTML.IndexOf("<p><b>Titles"));
+                                strHTML = strHTML.Substring(0, strHTML.IndexOf("<b>Suggestions For Improving Your Results</b>"));
+
+                                strItemID = "<a href=\"/title/";
+                                sArrayItems = SplitByString(strHTML, strItemID);
+                                for (int i = 1; i < sArrayItems.Length; i++)
+                                {
+                                    strItemID = sArrayItems.GetValue(i).ToString();
+                                
+                                    if (strItemID.IndexOf("new Image()") > 0)
+                                    {
+                                        strCoverURL = strItemID.Substring(strItemID.IndexOf("<img src=\"") + 10);
+                                        strCoverURL = strCoverURL.Substring(0, strCoverURL.IndexOf("\" width=\"23\""));
+                                        strCoverURL = strCoverURL.Replace("t.jpg", "m.jpg");
+                                    }
+                                    else
+                                    {
+                                        strValue = strItemID.Substring(0, strItemID.IndexOf("/\""));
+
+                                        if (strCoverURL != "")
+                                        {
+                                            strValue = strValue + "|" + strCoverURL;
+                                            strCoverURL = "";
+                                        }
+
+                                        try
+                                        {
+                                            strText = strItemID.Substring(strItemID.IndexOf("/\">") + 3);
+                                            strText = strText.Substring(0, strText.IndexOf("</a>"));
+                                            strText = strText.Replace("&#34;", "\"");
+                                        }
+                                        catch
+                                        {
+                                            strText = "(Title Not Found)";
+                                        }
+                                   
+                                        Item item = new Item();
+                                        item.strText = strText;
+                                        item.strValue = strValue;
+                                        lstResults.Items.Add(item);
+                                    }
+                                }
                             }
                             else
                             {
-                                strText = strText.Substring(0, strText.IndexOf("</title>") - 7);
-                            }
+                                strValue = strHTML.Substring(strHTML.IndexOf("<a href=\"/mymovies/list?pending&amp;add=") + 40);
+                                strValue = strValue.Substring(0, strValue.IndexOf("\" onClick=\""));
+                                strValue = "tt" + strValue;
+
+                                if (strHTML.IndexOf("<a name=\"poster\"") > 0)
+                                {
+                                    strCoverURL = strHTML.Substring(strHTML.IndexOf("<a name=\"poster\""));
+                                    strCoverURL = strCoverURL.Substring(strCoverURL.IndexOf("src=\"") + 5);
+                                    strCoverURL = strCoverURL.Substring(0, strCoverURL.IndexOf("m.jpg\"") + 5);
+                                    strValue = strValue + "|" + strCoverURL;
+                                }
+
+
+                                strText = strHTML.Substring(strHTML.IndexOf("<title>") + 7);
+                                if (strText.IndexOf(" (1") > 0)
+                                {
+                                    strText = strText.Substring(0, strText.IndexOf(" (1"));                               
+                                }
+                                else if (strText.IndexOf(" (2") > 0) 
+                                {
+                                    strText = strText.Substring(0, strText.IndexOf(" (2"));
+                                }
+                                else
+                                {
+                                    strText = strText.Substring(0, strText.IndexOf("</title>") - 7);
+                                }
                             
-                            Item item = new Item();
-                            item.strText = strText;
-                            item.strValue = strValue;
-                            lstResults.Items.Add(item);
+                                Item item = new Item();
+                                item.strText = strText;
+                                item.strValue = strValue;
+                                lstResults.Items.Add(item);
+                            }
+                            toolStripStatusLabel1.Text = "Search results completed.";
                         }
-                        toolStripStatusLabel1.Text = "Search results completed.";
-                    }
-                    else
-                    {
-                        toolStripStatusLabel1.Text = "No items found.";
-                    }
+                        else
+                        {
+                            toolStripStatusLabel1.Text = "No items found.";
+                        }
                     
-                    break;
+                        break;
  
-                default:
-                    toolStripStatusLabel1.Text = "No online database selected.";
-                    break;
+                    default:
+                        toolStripStatusLabel1.Text = "No online database selected.";
+                        break;
+                }
+            }
+            catch
+            {
+                toolStripStatusLabel1.Text = "Search could not be completed.";
             }
 
             Cursor.Current = Cursors.Default;
