@@ -215,7 +215,7 @@ namespace Movie411.Tests
         }
 
         [Fact]
-        public void Browse_PutsTheChosenFolderInSaveLocation()
+        public void Browse_PutsTheChosenFolderInSaveLocationAndCancelKeepsIt()
         {
             WithForm(form =>
             {
@@ -223,22 +223,29 @@ namespace Movie411.Tests
                 FolderBrowserDialog dialog = (FolderBrowserDialog)typeof(Form1).GetField("folderBrowserDialog1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
                 dialog.SelectedPath = strPath;
 
-                // Answers the dialog with OK once it is open
-                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
-                timer.Tick += (sender, e) =>
+                // Clicks Browse... and answers the dialog with the given button once it is open
+                Action<string> browse = answer =>
                 {
-                    Form open = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f.Visible);
-                    Button ok = open == null ? null : open.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "OK");
-                    if (ok != null)
+                    System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+                    timer.Tick += (sender, e) =>
                     {
-                        timer.Stop();
-                        ok.PerformClick();
-                    }
+                        Form open = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f.Visible);
+                        Button button = open == null ? null : open.Controls.OfType<Button>().FirstOrDefault(b => b.Text == answer);
+                        if (button != null)
+                        {
+                            timer.Stop();
+                            button.PerformClick();
+                        }
+                    };
+                    timer.Start();
+                    ((Button)form.Controls["btnBrowse"]).PerformClick();
+                    timer.Dispose();
                 };
-                timer.Start();
-                ((Button)form.Controls["btnBrowse"]).PerformClick();
-                timer.Dispose();
 
+                string strDesktop = form.Controls["txtFilePath"].Text;
+                browse("Cancel");
+                Assert.Equal(strDesktop, form.Controls["txtFilePath"].Text);
+                browse("OK");
                 Assert.Equal(strPath, form.Controls["txtFilePath"].Text);
             });
         }

@@ -238,8 +238,10 @@ namespace Movie411
 
         private void btnBrowse_Click(object sender, EventArgs e)
         {
-            folderBrowserDialog1.ShowDialog();
-            txtFilePath.Text = folderBrowserDialog1.SelectedPath;
+            if (folderBrowserDialog1.ShowDialog() == DialogResult.OK)
+            {
+                txtFilePath.Text = folderBrowserDialog1.SelectedPath;
+            }
         }
 
         private void btnSave_Click(object sender, EventArgs e)
