@@ -62,7 +62,7 @@ namespace Movie411
                             sArrayItems = SplitByString(strHTML, strItemID);
                             for (int i = 1; i < sArrayItems.Length; i++)
                             {                           
-                                strItemID = sArrayItems.GetValue(i).ToString();                          
+                                strItemID = sArrayItems[i];                          
                                 strValue = strItemID.Substring(strItemID.IndexOf("item_id="));
                                 strValue = strValue.Substring(0, strValue.IndexOf("'><img "));
                                 string strItemValue = strValue.Substring(8, strValue.IndexOf("&searchID=") - 8);
@@ -116,7 +116,7 @@ namespace Movie411
                                 sArrayItems = SplitByString(strHTML, strItemID);
                                 for (int i = 1; i < sArrayItems.Length; i++)
                                 {
-                                    strItemID = sArrayItems.GetValue(i).ToString();
+                                    strItemID = sArrayItems[i];
                                 
                                     if (strItemID.IndexOf("new Image()") > 0)
                                     {
@@ -227,7 +227,7 @@ namespace Movie411
             // Check internet connection availability
             try
             {
-                System.Net.IPHostEntry myHost = Dns.GetHostEntry("www.google.com");               
+                Dns.GetHostEntry("www.google.com");               
             }
             catch 
             {
