@@ -529,7 +529,7 @@ namespace Movie411
 
         private void txtMovieTitle_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == Convert.ToChar(13))
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 btnSearch.PerformClick();
             }
